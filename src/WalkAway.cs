@@ -37,10 +37,10 @@ public class WalkAway : MonoBehaviour
         }
         if(Vector3.Distance (this.transform.position, dest) <= threshold_distance){
             if(!go_back){
-                start_wait = Time.time;
-                // start_wait was just set to now, so this holds whenever time_wait is at least 0
-                // and time_wait adds no pause.
-                if(start_wait + time_wait >= Time.time){
+                // The wait starts on arrival and the walker turns back once time_wait has passed.
+                if(start_wait == -1) start_wait = Time.time;
+                if(start_wait + time_wait <= Time.time){
+                    start_wait = -1;
                     Vector3 temp = orig;
                     orig = dest;
                     dest = temp;
