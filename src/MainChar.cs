@@ -32,23 +32,24 @@ public class MainChar : MonoBehaviour
 
     void moveControl()
     {
-        // Only one key-down per frame sets the animation, but all key-ups are read below.
+        // Every key-down sets its flag; when several come in one frame the last one sets the
+        // animation.
         if (Input.GetKeyDown(KeyCode.A))
         {
             moving[3] = 1;
             GetComponent<Animator>().SetInteger("direcao", 4);
         }
-        else if (Input.GetKeyDown(KeyCode.W))
+        if (Input.GetKeyDown(KeyCode.W))
         {
             moving[0] = 1;
             GetComponent<Animator>().SetInteger("direcao", 1);
         }
-        else if (Input.GetKeyDown(KeyCode.D))
+        if (Input.GetKeyDown(KeyCode.D))
         {
             moving[2] = 1;
             GetComponent<Animator>().SetInteger("direcao", 3);
         }
-        else if (Input.GetKeyDown(KeyCode.S))
+        if (Input.GetKeyDown(KeyCode.S))
         {
             moving[1] = 1;
             GetComponent<Animator>().SetInteger("direcao", 2);

@@ -38,9 +38,9 @@ public class Manager : MonoBehaviour
     void Update()
     {
        if((personagem.GetComponent(typeof(MainChar)) as MainChar).getMovingSum()!=0){
-            // Noise rises 0.3 per frame, so it is tied to frame rate; at 60 fps full noise takes
-            // about 5.6 seconds of movement.
-            noise+=0.3f;
+            // Noise rises 0.3 per unpaused frame, so it is tied to frame rate; at 60 fps full noise
+            // takes about 5.6 seconds of movement.
+            noise+=0.3f*Time.timeScale;
             if(noise>=100){
                 noise=100;
                 SceneManager.LoadScene("Loser");
@@ -60,7 +60,7 @@ public class Manager : MonoBehaviour
                 }
             }
             if(!mark)
-                noise-=0.3f;
+                noise-=0.3f*Time.timeScale;
         }
         Vector3 ls = onepercentnoise.transform.localScale;
         // Bar width is noise times 0.3, so 100 noise gives a scale of 30.

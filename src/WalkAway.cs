@@ -35,7 +35,7 @@ public class WalkAway : MonoBehaviour
             startTime = Time.time;
             journeyLength = Vector3.Distance(orig, dest);
         }
-        if(Vector3.Distance (this.transform.position, dest) <= threshold_distance){
+        if(dest != Vector3.zero && Vector3.Distance (this.transform.position, dest) <= threshold_distance){
             if(!go_back){
                 // The wait starts on arrival and the walker turns back once time_wait has passed.
                 if(start_wait == -1) start_wait = Time.time;

@@ -17,6 +17,7 @@ public class PauseMenuTests : Cena
         Tecla(KeyCode.W);
         Rodar(1);
         Perto(Vector3.zero, jogador.transform.position);
+        Assert.Equal(0, GameObject.Find("Barra").transform.localScale.x);
         Tecla(KeyCode.W, false);
 
         Tecla(KeyCode.Escape);

@@ -36,4 +36,13 @@ public class WalkerTests : Cena
         Rodar(0.2f);
         Assert.True(g.transform.position.x < x);
     }
+
+    [Fact]
+    public void ParadoPertoDaOrigemNaoAnda()
+    {
+        GameObject g = Objeto("Andarilho", 1, 1);
+        g.AddComponent<WalkAway>();
+        Rodar(1);
+        Perto(new Vector3(1, 1), g.transform.position);
+    }
 }
