@@ -27,7 +27,7 @@ public class AreaDeDetecao : MonoBehaviour
         {
             // Converts radians to degrees, giving a range of -180 to 180 with 0 pointing right and
             // 90 pointing up.
-            angulo = 57.29578f * Mathf.Atan2(personagem.transform.position.y - gameObject.transform.position.y, personagem.transform.position.x - gameObject.transform.position.x);
+            angulo = Mathf.Rad2Deg * Mathf.Atan2(personagem.transform.position.y - gameObject.transform.position.y, personagem.transform.position.x - gameObject.transform.position.x);
             // With fov 65, facing right catches angles within plus or minus 32.5 degrees.
             if (Mathf.Abs(angulo) < (fov / 2) && direcao == DIRECAO.DIREITA)
             {
