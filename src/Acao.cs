@@ -42,7 +42,7 @@ public class Acao : MonoBehaviour
             {
                 // Requires an AudioSource component; GetComponent returning null here throws
                 // before anything else runs.
-                som = GetComponent<AudioSource>() as AudioSource;
+                som = GetComponent<AudioSource>();
                 som.Play();
             }
 

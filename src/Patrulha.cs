@@ -66,7 +66,7 @@ public class Patrulha : MonoBehaviour
         if(!ativo)return;
         if (!volta)
         {
-            if (Vector3.Distance((Vector3)origem, transform.position) < distancia)
+            if (Vector3.Distance(origem, transform.position) < distancia)
             {
                 transform.Translate(sentido * velocidade * Time.deltaTime);
                 
@@ -84,7 +84,7 @@ public class Patrulha : MonoBehaviour
         {
             // Stops once within two frames of travel from origem, so it does not overshoot the
             // start.
-            if (Vector3.Distance((Vector3)origem, transform.position) > (velocidade * 2) * Time.deltaTime)
+            if (Vector3.Distance(origem, transform.position) > (velocidade * 2) * Time.deltaTime)
             {
                 transform.Translate(sentido * velocidade * Time.deltaTime);
             }
